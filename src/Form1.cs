@@ -1162,8 +1162,9 @@ namespace ESxxx_Series_Tools
             }
             #endregion
 
-            // "cfg upload....OK" is logged in the continuation whether the upload succeeded or
-            // failed.
+            // "cfg upload....OK" is logged in the continuation only when the upload went up, as
+            // IsFTPOK tells.
+            bool IsFTPOK = false;
             Task.Factory.StartNew(() =>
             {
                 try
@@ -1173,6 +1174,7 @@ namespace ESxxx_Series_Tools
                         MessageBox.Show("Ftp upload Fail");
                         return;
                     }
+                    IsFTPOK = true;
                 }
                 catch (Exception ex)
                 {
@@ -1180,6 +1182,8 @@ namespace ESxxx_Series_Tools
                 }
             }).ContinueWith((prevTask) =>
             {
+                if (!IsFTPOK)
+                    return;
                 Invoke(new MethodInvoker(() =>
                 {
                     txt_msg.Items.Add("cfg upload....OK");

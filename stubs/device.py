@@ -50,9 +50,9 @@ def apply(values):
     state.update(values)
     new = '%s/%d' % (state['IP'], prefix(state['NETMASK']))
     if new != old:
-        # The new address goes on before the old one comes off, so the on-link default route stays.
+        # Taking the last address off drops the on-link default route, so it is put back.
+        subprocess.run(['ip', 'addr', 'flush', 'dev', INTERFACE])
         subprocess.run(['ip', 'addr', 'add', new, 'dev', INTERFACE])
-        subprocess.run(['ip', 'addr', 'del', old, 'dev', INTERFACE])
         subprocess.run(['ip', 'route', 'replace', 'default', 'dev', INTERFACE])
         log('address', old, '->', new)
 
@@ -114,8 +114,13 @@ class Commands(socketserver.StreamRequestHandler):
         except OSError:
             pass
         if after is not None:
-            with lock:
-                apply(after)
+            # As the device restarts: the reply's connection ends before the address moves.
+            threading.Timer(0.5, locked_apply, [after]).start()
+
+
+def locked_apply(values):
+    with lock:
+        apply(values)
 
 
 def ftp():

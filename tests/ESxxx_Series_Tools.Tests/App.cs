@@ -22,6 +22,11 @@ namespace ESxxx_Series_Tools.Tests
 
         private readonly Thread ui;
 
+        /// <summary>
+        /// Forms of earlier runs, which Mono may still list in Application.OpenForms.
+        /// </summary>
+        private readonly List<Form> earlier = Application.OpenForms.Cast<Form>().ToList();
+
         public FrmSelectConfig Start { get; private set; }
 
         public Form1 Main { get; private set; }
@@ -31,11 +36,19 @@ namespace ESxxx_Series_Tools.Tests
             // Form1 adds every settings key once, so each run starts with an empty store.
             Global.DicSetting.Clear();
             MethodInfo main = typeof(Form1).Assembly.GetType("ESxxx_Series_Tools.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
-            ui = new Thread(() => main.Invoke(null, null));
+            ui = new Thread(() =>
+            {
+                // Mono's WindowsFormsSynchronizationContext posts through one control made on the
+                // first UI thread of the process; each run of the program gets its own.
+                Control invoker = new Control();
+                invoker.CreateControl();
+                typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, invoker);
+                main.Invoke(null, null);
+            });
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
             // Load ends by checking a language.
-            Start = WaitFor(() => Application.OpenForms.OfType<FrmSelectConfig>().FirstOrDefault(f => Get<RadioButton>(f, "Radio_Chinese").Checked));
+            Start = WaitFor(() => Forms().OfType<FrmSelectConfig>().FirstOrDefault(f => Get<RadioButton>(f, "Radio_Chinese").Checked));
         }
 
         /// <summary>
@@ -49,7 +62,7 @@ namespace ESxxx_Series_Tools.Tests
                 Get<ComboBox>(Start, "cb_ip").SelectedItem = ip;
                 Get<Button>(Start, "btn_submit").PerformClick();
             });
-            Main = WaitFor(() => Application.OpenForms.OfType<Form1>().FirstOrDefault(f => f.Visible));
+            Main = WaitFor(() => Forms().OfType<Form1>().FirstOrDefault(f => f.Visible));
             return Main;
         }
 
@@ -65,7 +78,7 @@ namespace ESxxx_Series_Tools.Tests
         }
 
         /// <summary>
-        /// MAC Delete on the scanned device: it goes back to its defaults.
+        /// MAC Delete on the scanned device: it goes back to its defaults; returns once it has.
         /// </summary>
         public void Restore()
         {
@@ -75,6 +88,8 @@ namespace ESxxx_Series_Tools.Tests
                 Get<Button>(Main, "butMACDelete").PerformClick();
             });
             WaitFor(() => Log().Contains("MAC Deleting complete... "));
+            // The device moves its address once the reply is out.
+            Thread.Sleep(1000);
         }
 
         public static T Get<T>(object target, string field)
@@ -125,6 +140,8 @@ namespace ESxxx_Series_Tools.Tests
             string text = Get<string>(box, "msgbox_text");
             box.Invoke(new Action(box.Close));
             WaitFor(() => !MessageBoxes().Contains(box));
+            // Under Mono a form closed just as a modal loop ends may miss its FormClosed handlers.
+            Thread.Sleep(300);
             return text;
         }
 
@@ -140,14 +157,14 @@ namespace ESxxx_Series_Tools.Tests
                 }
                 if (DateTime.Now > end)
                 {
-                    throw new TimeoutException("waited " + seconds + " s; open: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + "/" + f.Visible)));
+                    throw new TimeoutException("waited " + seconds + " s; open: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + "/" + f.Visible + (f.GetType().Name == "MessageBoxForm" ? " " + Get<string>(f, "msgbox_text") : ""))));
                 }
                 Thread.Sleep(100);
             }
         }
 
         /// <summary>
-        /// Closes Form1 (or the start form before Submit) and tells whether the program ended.
+        /// Closes Form1 (or the start form without Submit) and tells whether the program ended.
         /// </summary>
         public bool Close()
         {
@@ -155,6 +172,7 @@ namespace ESxxx_Series_Tools.Tests
             {
                 box.BeginInvoke(new Action(box.Close));
             }
+            // Before Submit the start form is the one whose closing ends Application.Run.
             Form last = Main ?? (Form)Start;
             if (ui.IsAlive)
             {
@@ -166,6 +184,11 @@ namespace ESxxx_Series_Tools.Tests
         public void Dispose()
         {
             Close();
+        }
+
+        private List<Form> Forms()
+        {
+            return Application.OpenForms.Cast<Form>().Except(earlier).ToList();
         }
 
         private static List<Form> MessageBoxes()
