@@ -60,19 +60,20 @@ namespace ESxxx_Series_Tools
         /// </summary>
         public List<ModelInfo> ReceiveBroadcast(IEnumerable<ModelInfo> finds, int count, bool stopAtCount)
         {
+            UdpClient receiving = client;
             try
             {
-                while (!stopAtCount || finds.Count() < count)
+                while (receiving != null && (!stopAtCount || finds.Count() < count))
                 {
                     IPEndPoint remote = null;
-                    ModelInfo info = Parse(Encoding.ASCII.GetString(client.Receive(ref remote)));
+                    ModelInfo info = Parse(Encoding.ASCII.GetString(receiving.Receive(ref remote)));
                     if (info != null)
                     {
                         ModelList.Add(info);
                     }
                 }
             }
-            catch (Exception ex) when (ex is SocketException || ex is ObjectDisposedException || ex is NullReferenceException)
+            catch (Exception ex) when (ex is SocketException || ex is ObjectDisposedException)
             {
                 // Close ended the wait.
             }

@@ -1,6 +1,8 @@
 using System.Drawing;
 using System.Linq;
+using System.Net;
 using System.Net.NetworkInformation;
+using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -45,6 +47,53 @@ namespace ESxxx_Series_Tools.Tests
                 App.WaitFor(() => IPGlobalProperties.GetIPGlobalProperties().GetActiveUdpListeners().Any(a => a.ToString() == App.PcAddress + ":55954"));
                 Assert.Equal("No find Model : ES-999", App.MessageBoxText());
                 Assert.Equal("", app.Text("txt_scanip"));
+            }
+        }
+
+        [Fact]
+        public void Scan_WithoutAChosenNic_IgnoresItsOwnBroadcast_AndFindsTheDevice()
+        {
+            using (App app = new App())
+            {
+                Form1 main = app.Submit(true, "10.0.50.100");
+                app.Post(main, () => App.Get<Button>(main, "btnInvite").PerformClick());
+
+                App.WaitFor(() => app.Text("txt_LanVersion") != "");
+                Assert.Equal("0.0.0.0", main.SManager.Form1_NIC_IP);
+                Assert.Equal("ES-100", app.Text("txt_model"));
+            }
+        }
+
+        [Fact]
+        public void Scan_PortAlreadyBound_GivesUpAtOnce()
+        {
+            using (App app = new App())
+            using (new UdpClient(new IPEndPoint(IPAddress.Parse(App.PcAddress), 55954)))
+            {
+                Form1 main = app.Submit(true, "10.0.50.100");
+                app.Post(main, () => App.Get<Button>(main, "btnInvite").PerformClick());
+
+                Assert.Equal("No find Model : ES-100", App.MessageBoxText(3));
+            }
+        }
+
+        [Fact]
+        public void MacDelete_DeviceNotAnswering_SaysFail()
+        {
+            using (App app = new App())
+            {
+                Form1 main = app.Submit(true, "10.0.50.100");
+                app.Scan();
+                // Nothing takes SET_DEF commands at the PC's own address.
+                Global.IP = App.PcAddress;
+                app.Post(main, () =>
+                {
+                    App.Call(main, "txt_Botton_Click");
+                    App.Get<Button>(main, "butMACDelete").PerformClick();
+                });
+
+                App.WaitFor(() => app.Log().Contains("MAC Deleting ...Fail"));
+                Assert.Equal(Color.Red, app.On(main, () => App.Get<TextBox>(main, "txt_scangateway").ForeColor));
             }
         }
 
