@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using System.Net.NetworkInformation;
 using System.Windows.Forms;
 using Xunit;
 

@@ -30,7 +30,7 @@ namespace ESxxx_Series_Tools.Tests
                     Assert.Equal(ip.Value, shown);
                 }
 
-                Form1 main = app.Submit(english, "192.168.10.100");
+                app.Submit(english, "192.168.10.100");
 
                 Assert.False(app.On(app.Start, () => app.Start.Visible));
                 Assert.Equal(scanText, app.Text("btnInvite"));
