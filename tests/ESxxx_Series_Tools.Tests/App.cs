@@ -33,6 +33,10 @@ namespace ESxxx_Series_Tools.Tests
 
         public App()
         {
+            // Under Mono, libgdiplus may free a font twice when the finalizer deletes fonts while
+            // a UI thread makes others; the earlier runs' fonts go here, while no UI thread runs.
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             // Form1 adds every settings key once, so each run starts with an empty store.
             Global.DicSetting.Clear();
             MethodInfo main = typeof(Form1).Assembly.GetType("ESxxx_Series_Tools.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
@@ -102,14 +106,27 @@ namespace ESxxx_Series_Tools.Tests
             return target.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, handler.EndsWith("_Click") || handler.EndsWith("Changed") ? new object[] { target, EventArgs.Empty } : null);
         }
 
+        /// <summary>
+        /// Runs read on the control's UI thread and returns its value; a UI thread that doesn't
+        /// get to it in 30 s fails the test instead of stopping the run.
+        /// </summary>
         public T On<T>(Control control, Func<T> read)
         {
-            return (T)control.Invoke(read);
+            IAsyncResult result = control.BeginInvoke(read);
+            if (!result.AsyncWaitHandle.WaitOne(30000))
+            {
+                throw new TimeoutException("the UI thread of " + control.Name + " did not answer in 30 s");
+            }
+            return (T)control.EndInvoke(result);
         }
 
         public void On(Control control, Action action)
         {
-            control.Invoke(action);
+            On<object>(control, () =>
+            {
+                action();
+                return null;
+            });
         }
 
         /// <summary>
@@ -138,7 +155,7 @@ namespace ESxxx_Series_Tools.Tests
         {
             Form box = WaitFor(() => MessageBoxes().FirstOrDefault(f => f.IsHandleCreated), seconds);
             string text = Get<string>(box, "msgbox_text");
-            box.Invoke(new Action(box.Close));
+            box.BeginInvoke(new Action(box.Close));
             WaitFor(() => !MessageBoxes().Contains(box));
             // Under Mono a form closed just as a modal loop ends may miss its FormClosed handlers.
             Thread.Sleep(300);
@@ -191,9 +208,12 @@ namespace ESxxx_Series_Tools.Tests
             return Application.OpenForms.Cast<Form>().Except(earlier).ToList();
         }
 
+        /// <summary>
+        /// The MessageBoxes shown; Mono may still list a closed one, hidden.
+        /// </summary>
         private static List<Form> MessageBoxes()
         {
-            return Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList();
+            return Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList();
         }
     }
 }
