@@ -208,12 +208,9 @@ namespace ESxxx_Series_Tools.Tests
             return Application.OpenForms.Cast<Form>().Except(earlier).ToList();
         }
 
-        /// <summary>
-        /// The MessageBoxes shown; Mono may still list a closed one, hidden.
-        /// </summary>
         private static List<Form> MessageBoxes()
         {
-            return Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList();
+            return Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList();
         }
     }
 }

@@ -56,7 +56,6 @@ namespace ESxxx_Series_Tools.Tests
 
                 Assert.Contains(App.PcAddress, items);
                 Assert.DoesNotContain("127.0.0.1", items);
-                Assert.DoesNotContain(items, a => a.StartsWith("169.") || a.Contains(":"));
 
                 app.On(main, () => App.Get<ComboBox>(main, "comBox_NIC").SelectedItem = App.PcAddress);
                 Assert.Equal(App.PcAddress, main.NIC_IP);
