@@ -61,9 +61,10 @@ namespace ESxxx_Series_Tools
 
             // Get the data stream from the response and read the file data.
             Stream responseStream = response.GetResponseStream();
-            FileStream writeStream = new FileStream(LocalFile, FileMode.Create);
+            FileStream writeStream = null;
             try
             {
+                writeStream = new FileStream(LocalFile, FileMode.Create);
                 int Length = bufferSize;
                 Byte[] buffer = new Byte[Length];
                 // Read may return fewer than 2048 bytes, so each Write uses bytesRead, and 0 marks
@@ -80,7 +81,8 @@ namespace ESxxx_Series_Tools
             {
                 // Closing the response ends the transfer. Because KeepAlive is true, the control
                 // connection may be reused by later requests.
-                writeStream.Close();
+                if (writeStream != null)
+                    writeStream.Close();
                 responseStream.Close();
                 response.Close();
 
@@ -144,9 +146,7 @@ namespace ESxxx_Series_Tools
                 response.Close();
                 request = null;
             }
-            catch (Exception)
-            {
-            }
+            catch (Exception e) { throw new Exception("FTP　Error : " + e.Message); }
 
         }
 
@@ -174,8 +174,8 @@ namespace ESxxx_Series_Tools
             try
             {
                 names = reader.ReadToEnd();
-                // 檢查是否有重複檔名
-                if (names.Contains(Path.GetFileName(fileName)))
+                // 檢查是否有重複檔名: the listing holds a name a line, and only a whole name counts.
+                if (names.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).Any(a => a.Split('/').Last() == Path.GetFileName(fileName)))
                 {
                     result = true;
                 }

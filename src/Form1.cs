@@ -993,17 +993,20 @@ namespace ESxxx_Series_Tools
             Shell.Start("arp-d.bat", ""); //刪除ARP暫存
 
             // This is a watchdog. After 5 seconds it closes the client, which ends
-            // ReceiveBroadcast if no matching reply has come. Close is then called a second time
-            // below.
+            // ReceiveBroadcast if no matching reply has come. Once this scan has ended it leaves
+            // the client alone, for that may be a later scan's.
+            bool scanEnded = false;
             Task.Factory.StartNew(() =>
             {
                 Thread.Sleep(5000);
-                SManager.Close();
+                if (!scanEnded)
+                    SManager.Close();
             });
 
             // Replies are filtered to the configured model. Only the first match is used, so with
             // several devices of that model present, the rest are ignored.
             var lists = SManager.ReceiveBroadcast(finds, 1, true);
+            scanEnded = true;
             SManager.Close();
 
             return lists.FirstOrDefault();
@@ -1251,6 +1254,8 @@ namespace ESxxx_Series_Tools
             }
             catch (Exception)
             {
+                txt_msg.Items.Add("MAC Deleting ...Fail");
+                txt_msg.Update(); txt_msg.TopIndex = txt_msg.Items.Count - 1;
             }
 
         }

@@ -132,7 +132,9 @@ namespace ESxxx_Series_Tools.Tests
             ftp.Download(Global.FtpFolder + Path.GetFileName(file), file + ".back");
             Assert.Equal(bytes, File.ReadAllBytes(file + ".back"));
 
+            ftp.uploadFile(file + ".back", Global.FtpFolder);
             ftp.delete(Global.FtpFolder + Path.GetFileName(file));
+            // The name of the file left on the device holds that of the file deleted.
             Assert.False(ftp.checkFile(file, Global.FtpFolder));
         }
 
