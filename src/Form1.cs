@@ -976,7 +976,7 @@ namespace ESxxx_Series_Tools
         {
             // If UDP port 55954 is already bound, the scan gives up and returns null. Callers then
             // report the model as not found.
-            if (SManager.PortInUse(55954))
+            if (SManager.PortInUse(SerialManager.SearchPort))
             {
                 return null;
             }

@@ -44,7 +44,7 @@ namespace ESxxx_Series_Tools.Tests
                 app.On(main, () => App.Get<ComboBox>(main, "comBox_NIC").SelectedItem = App.PcAddress);
                 app.Post(main, () => App.Get<Button>(main, "btnInvite").PerformClick());
 
-                App.WaitFor(() => IPGlobalProperties.GetIPGlobalProperties().GetActiveUdpListeners().Any(a => a.ToString() == App.PcAddress + ":55954"));
+                App.WaitFor(() => IPGlobalProperties.GetIPGlobalProperties().GetActiveUdpListeners().Any(a => a.ToString() == App.PcAddress + ":" + SerialManager.SearchPort));
                 Assert.Equal("No find Model : ES-999", App.MessageBoxText());
                 Assert.Equal("", app.Text("txt_scanip"));
             }
@@ -68,7 +68,7 @@ namespace ESxxx_Series_Tools.Tests
         public void Scan_PortAlreadyBound_GivesUpAtOnce()
         {
             using (App app = new App())
-            using (new UdpClient(new IPEndPoint(IPAddress.Parse(App.PcAddress), 55954)))
+            using (new UdpClient(new IPEndPoint(IPAddress.Parse(App.PcAddress), SerialManager.SearchPort)))
             {
                 Form1 main = app.Submit(true, "10.0.50.100");
                 app.Post(main, () => App.Get<Button>(main, "btnInvite").PerformClick());
