@@ -571,7 +571,7 @@ namespace ESxxx_Series_Tools
                         //設定 MAC
                         if (txt_setmac.Text.Trim() != "")
                         {
-                            String Mystr = "";
+                            String ColonMac = "";
                             // Turns the 12-digit MAC into colon-separated pairs: "0060E9000001"
                             // becomes "00:60:E9:00:00:01". The loop steps two characters at a time
                             // (z++ plus z = z + 1), and the last pair gets no trailing colon. An
@@ -581,16 +581,16 @@ namespace ESxxx_Series_Tools
                                 // True only for the last pair, so no colon follows it.
                                 if (((txt_setmac.Text.Trim().Length) - z) == 2)
                                 {
-                                    Mystr += txt_setmac.Text.Trim().Substring(z, 2);
+                                    ColonMac += txt_setmac.Text.Trim().Substring(z, 2);
                                 }
                                 else
                                 {
-                                    Mystr += txt_setmac.Text.Trim().Substring(z, 2) + ":";
+                                    ColonMac += txt_setmac.Text.Trim().Substring(z, 2) + ":";
                                 }
                                 z = z + 1;
                             }
 
-                            recv_data = TCPclient.Connect(Global.IP, "SET_DEF MAC " + Mystr);
+                            recv_data = TCPclient.Connect(Global.IP, "SET_DEF MAC " + ColonMac);
 
                             if (recv_data.ToLower().Contains("ok"))
                             {
@@ -928,14 +928,14 @@ namespace ESxxx_Series_Tools
 
             // The copy carries the HostName change sent through ChangeNetwork. The scanned
             // ManagermentInfo is left unchanged.
-            var type = ManagermentInfo.copy();
-            type.HostName = "^_^vendor";
+            var changed = ManagermentInfo.copy();
+            changed.HostName = "^_^vendor";
 
             // The ARP cache is cleared after the scan, so a MAC-to-IP entry that changed during
             // the process is not reused.
             Shell.Start("arp-d.bat", ""); //刪除arp table資料緩衝
 
-            SManager.ChangeNetwork(ManagermentInfo, type, Global.UserName, Global.Password);
+            SManager.ChangeNetwork(ManagermentInfo, changed, Global.UserName, Global.Password);
 
             return true;
         }
@@ -947,7 +947,7 @@ namespace ESxxx_Series_Tools
         {
             // Addresses whose first octet is 169 are left out of the NIC list. IPv6 and loopback
             // addresses are excluded as well.
-            string CovPIP = 169.ToString();
+            string LinkLocalOctet = "169";
 
             this.comBox_NIC.Items.Clear();
             StringBuilder sb = new StringBuilder();
@@ -957,11 +957,9 @@ namespace ESxxx_Series_Tools
                 {
                     if (!IPAddress.IsLoopback(a.Address) && a.Address.AddressFamily != System.Net.Sockets.AddressFamily.InterNetworkV6)
                     {
-                        string[] companyName;
-                        char splitchar = '.';
-                        companyName = a.Address.ToString().Split(splitchar);
+                        string[] octets = a.Address.ToString().Split('.');
 
-                        if (companyName[0] != CovPIP)
+                        if (octets[0] != LinkLocalOctet)
                             comBox_NIC.Items.Add(a.Address.ToString());
                     }
                 }
@@ -1206,7 +1204,7 @@ namespace ESxxx_Series_Tools
         /// <summary>
         /// 刪除 MACaddress
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void butMACDelete_Click(object sender, EventArgs e)
         {
             string ClearIP = "10.0.21.100"; //回復預設IP值
             string ClearMAC = "0060E9000001"; //回復預設MAC值
@@ -1707,7 +1705,7 @@ namespace ESxxx_Series_Tools
             this.butMACDelete.Text = "MACDelete";
             this.butMACDelete.UseVisualStyleBackColor = true;
             this.butMACDelete.Visible = false;
-            this.butMACDelete.Click += new System.EventHandler(this.button1_Click);
+            this.butMACDelete.Click += new System.EventHandler(this.butMACDelete_Click);
             // 
             // txt_Botton
             // 

@@ -81,11 +81,11 @@ namespace ESxxx_Series_Tools
             Global.setGateway = txt_gateway.Text.Trim();
             Global.setDNS = "168.95.1.1";
 
-            Form1 ES_Modon_Model = new Form1(Select_Country);
-            ES_Modon_Model.Show();
+            Form1 Frm_main = new Form1(Select_Country);
+            Frm_main.Show();
             // The handler is attached after Show, so it only fires when the technician closes
             // Form1.
-            ES_Modon_Model.FormClosed += new FormClosedEventHandler(Frm_main_FormClosed);
+            Frm_main.FormClosed += new FormClosedEventHandler(Frm_main_FormClosed);
         }
     }
 }
