@@ -65,16 +65,15 @@ namespace ESxxx_Series_Tools
             try
             {
                 writeStream = new FileStream(LocalFile, FileMode.Create);
-                int Length = bufferSize;
-                Byte[] buffer = new Byte[Length];
+                Byte[] buffer = new Byte[bufferSize];
                 // Read may return fewer than 2048 bytes, so each Write uses bytesRead, and 0 marks
                 // the end of the stream.
-                int bytesRead = responseStream.Read(buffer, 0, Length);
+                int bytesRead = responseStream.Read(buffer, 0, bufferSize);
 
                 while (bytesRead > 0)
                 {
                     writeStream.Write(buffer, 0, bytesRead);
-                    bytesRead = responseStream.Read(buffer, 0, Length);
+                    bytesRead = responseStream.Read(buffer, 0, bufferSize);
                 }
             }
             finally

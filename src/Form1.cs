@@ -8,7 +8,6 @@ using System.Net;
 using System.Net.NetworkInformation;
 using System.Security.Cryptography;
 using System.Text.RegularExpressions;
-using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -516,10 +515,8 @@ namespace ESxxx_Series_Tools
                     {
                         for (int fa = 0; fa < files.Count(); fa++)
                         {
-                            byte[] ahash;
-                            ahash = ComputeHash(Application.StartupPath + "/config/" + files[fa]);
-                            string abc = BitConverter.ToString(ahash).Replace("-", String.Empty); ;
-                            tw.WriteLine(abc.ToLower() + "  " + "/jffs2/" + files[fa] + "\n");
+                            string hash = BitConverter.ToString(ComputeHash(Application.StartupPath + "/config/" + files[fa])).Replace("-", String.Empty);
+                            tw.WriteLine(hash.ToLower() + "  " + "/jffs2/" + files[fa] + "\n");
                         }
                         tw.Close();
                     }
@@ -531,10 +528,8 @@ namespace ESxxx_Series_Tools
                         tw.Flush();
                         for (int fa = 0; fa < files.Count(); fa++)
                         {
-                            byte[] ahash;
-                            ahash = ComputeHash(Application.StartupPath + "/config/" + files[fa]);
-                            string abc = BitConverter.ToString(ahash).Replace("-", String.Empty); ;
-                            tw.WriteLine(abc.ToLower() + "  " + "/jffs2/" + files[fa] + "\n");
+                            string hash = BitConverter.ToString(ComputeHash(Application.StartupPath + "/config/" + files[fa])).Replace("-", String.Empty);
+                            tw.WriteLine(hash.ToLower() + "  " + "/jffs2/" + files[fa] + "\n");
                         }
                         tw.Close();
                     }
@@ -648,7 +643,7 @@ namespace ESxxx_Series_Tools
                                         recv_data = TCPclient.Connect(Global.IP, "SET_DEF DNS " + Global.setDNS);
                                         break;
                                     case "DHCP":
-                                        recv_data = TCPclient.Connect(Global.IP, "SET_DEF DHCP 0" + "");
+                                        recv_data = TCPclient.Connect(Global.IP, "SET_DEF DHCP 0");
                                         break;
                                     case "USERN":
                                         recv_data = TCPclient.Connect(Global.IP, "SET_DEF USERN admin");
@@ -902,9 +897,8 @@ namespace ESxxx_Series_Tools
                         }
 
                         var keyArray = readText.Split('=');
-                        var middlet = keyArray[1].Trim();
                         // Keys are stored in lower case, so lookups must use lower-case keys.
-                        Global.DicSetting.Add(keyArray[0].Trim().ToLower(), middlet);
+                        Global.DicSetting.Add(keyArray[0].Trim().ToLower(), keyArray[1].Trim());
                     }
                 }
             }
@@ -950,7 +944,6 @@ namespace ESxxx_Series_Tools
             string LinkLocalOctet = "169";
 
             this.comBox_NIC.Items.Clear();
-            StringBuilder sb = new StringBuilder();
             foreach (NetworkInterface n in NetworkInterface.GetAllNetworkInterfaces())
             {
                 foreach (IPAddressInformation a in n.GetIPProperties().UnicastAddresses)
@@ -986,7 +979,7 @@ namespace ESxxx_Series_Tools
             // counted.
             SManager.ModelList = new List<ModelInfo>();
             SManager.SendSelectIP();
-            var finds = SManager.ModelList.Where(a => a.Model == Global.Model).Select(a => a);
+            var finds = SManager.ModelList.Where(a => a.Model == Global.Model);
 
             Shell.Start("arp-d.bat", ""); //刪除ARP暫存
 
@@ -1050,8 +1043,7 @@ namespace ESxxx_Series_Tools
                     {
                         ftp.uploadFile(FileName, Global.FtpFolder); //上傳檔案
                         #region --Check file successfully--
-                        var a = ftp.checkFile(FileName, Global.FtpFolder);
-                        if (a == false)
+                        if (!ftp.checkFile(FileName, Global.FtpFolder))
                         {
                             MessageBox.Show("Can't upload " + FileName + " successfully.");
                             return false; //當上傳失敗時，跳出不執行了
@@ -1138,10 +1130,8 @@ namespace ESxxx_Series_Tools
                 {
                     for (int fa = 0; fa < files.Count(); fa++)
                     {
-                        byte[] ahash;
-                        ahash = ComputeHash(Application.StartupPath + "/config/" + files[fa]);
-                        string abc = BitConverter.ToString(ahash).Replace("-", String.Empty); ;
-                        tw.WriteLine(abc.ToLower() + "  " + "/jffs2/" + files[fa] + "\n");
+                        string hash = BitConverter.ToString(ComputeHash(Application.StartupPath + "/config/" + files[fa])).Replace("-", String.Empty);
+                        tw.WriteLine(hash.ToLower() + "  " + "/jffs2/" + files[fa] + "\n");
                     }
                     tw.Close();
                 }
@@ -1153,10 +1143,8 @@ namespace ESxxx_Series_Tools
                     tw.Flush();
                     for (int fa = 0; fa < files.Count(); fa++)
                     {
-                        byte[] ahash;
-                        ahash = ComputeHash(Application.StartupPath + "/config/" + files[fa]);
-                        string abc = BitConverter.ToString(ahash).Replace("-", String.Empty); ;
-                        tw.WriteLine(abc.ToLower() + "  " + "/jffs2/" + files[fa] + "\n");
+                        string hash = BitConverter.ToString(ComputeHash(Application.StartupPath + "/config/" + files[fa])).Replace("-", String.Empty);
+                        tw.WriteLine(hash.ToLower() + "  " + "/jffs2/" + files[fa] + "\n");
                     }
                     tw.Close();
                 }

@@ -1,7 +1,5 @@
 using System;
-using System.Linq.Expressions;
 using System.Windows.Forms;
-using System.Resources;
 
 namespace ESxxx_Series_Tools
 {
