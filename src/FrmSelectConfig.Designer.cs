@@ -174,7 +174,7 @@ namespace ESxxx_Series_Tools
             this.Controls.Add(this.groupBox2);
             this.Name = "FrmSelectConfig";
             this.Text = "FrmSelectConfig";
-            this.Load += new System.EventHandler(this.FrmSelectMode_Load);
+            this.Load += new System.EventHandler(this.FrmSelectConfig_Load);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             this.groupBox2.ResumeLayout(false);

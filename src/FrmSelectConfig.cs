@@ -13,7 +13,7 @@ namespace ESxxx_Series_Tools
         {
             InitializeComponent();
         }
-        private void FrmSelectMode_Load(object sender, EventArgs e)
+        private void FrmSelectConfig_Load(object sender, EventArgs e)
         {
             this.cb_ip.Items.Add("10.0.50.100");
             this.cb_ip.Items.Add("192.168.0.100");
