@@ -174,7 +174,7 @@ namespace ESxxx_Series_Tools
             {
                 names = reader.ReadToEnd();
                 // 檢查是否有重複檔名: the listing holds a name a line, and only a whole name counts.
-                if (names.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).Any(a => a.Split('/').Last() == Path.GetFileName(fileName)))
+                if (names.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).Any(a => Path.GetFileName(a) == Path.GetFileName(fileName)))
                 {
                     result = true;
                 }
